@@ -437,6 +437,9 @@ namespace MyCls
 			[DispId(1)]
 			bool CrtSubKey(string Root, string path);
 			
+			[DispId(2)]
+			string[] get_GetSubKeys(string Root, string Path = "");
+			
 			[DispId(3)]
 			string[] GetValNames(ref bool HasValIf, string Root, string path = "");
 			

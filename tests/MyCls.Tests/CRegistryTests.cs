@@ -31,11 +31,13 @@ namespace MyCls.Tests
 		[Fact]
 		public void GetSubKeys_ListsTheKeysSubKeys()
 		{
+			// as a COM client reaches it, through the class interface
+			CRegistry._CRegistry com = Reg;
 			Reg.CrtSubKey("HCU", Path);
-			Assert.Equal(new[] { "key" }, Reg.get_GetSubKeys("HCU", Parent));
-			Assert.Equal(new[] { "" }, Reg.get_GetSubKeys("HCU", Path));
-			Assert.Equal(Registry.CurrentUser.GetSubKeyNames(), Reg.get_GetSubKeys("HCU", Parent + @"\missing"));
-			Assert.Equal(Registry.CurrentUser.GetSubKeyNames(), Reg.get_GetSubKeys("HCU"));
+			Assert.Equal(new[] { "key" }, com.get_GetSubKeys("HCU", Parent));
+			Assert.Equal(new[] { "" }, com.get_GetSubKeys("HCU", Path));
+			Assert.Equal(Registry.CurrentUser.GetSubKeyNames(), com.get_GetSubKeys("HCU", Parent + @"\missing"));
+			Assert.Equal(Registry.CurrentUser.GetSubKeyNames(), com.get_GetSubKeys("HCU"));
 		}
 
 		[Fact]
