@@ -18,5 +18,6 @@ static class Program
 		Console.WriteLine("GetValNames: " + (names == null ? "" : string.Join(", ", names)) + " (HasValIf " + ok + ")");
 		int cut = path.LastIndexOf('\\');
 		Console.WriteLine("GetSubKeys: " + string.Join(", ", reg.get_GetSubKeys(Root, cut < 0 ? "" : path.Substring(0, cut))));
+		new CWindows().WTest(args[4]);
 	}
 }
