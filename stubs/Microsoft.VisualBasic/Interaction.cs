@@ -18,7 +18,7 @@ namespace Microsoft.VisualBasic
 		public static MsgBoxResult MsgBox(object Prompt, MsgBoxStyle Buttons, object Title)
 		{
 			string caption = Title == null ? System.IO.Path.GetFileNameWithoutExtension(Application.ExecutablePath) : Title.ToString();
-			return (MsgBoxResult)MessageBox.Show(Prompt == null ? "" : Prompt.ToString(), caption, (MessageBoxButtons)Buttons);
+			return (MsgBoxResult)MessageBox.Show(System.Convert.ToString(Prompt), caption, (MessageBoxButtons)Buttons);
 		}
 	}
 }
