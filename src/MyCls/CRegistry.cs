@@ -105,7 +105,10 @@ namespace MyCls
 			{
 				try
 				{
-					key.OpenSubKey(Path, true).GetSubKeyNames();
+					using (RegistryKey sub = key.OpenSubKey(Path))
+					{
+						sub.GetSubKeyNames();
+					}
 					ch = 1;
 				}
 				catch (Exception ex)
@@ -119,16 +122,18 @@ namespace MyCls
 				}
 				else
 				{
-					key = key.OpenSubKey(Path, true);
+					key = key.OpenSubKey(Path);
 					valCnt = key.SubKeyCount;
 					if (valCnt == 0)
 					{
+						key.Close();
 						return C;
 					}
 					else
 					{
 						C = new string[valCnt - 1 + 1];
 						C = key.GetSubKeyNames();
+						key.Close();
 						return C;
 					}	
 				}
@@ -178,7 +183,7 @@ namespace MyCls
 			{
 				if (PathExistIf(Root, path))
 				{
-					key = key.OpenSubKey(path, true);
+					key = key.OpenSubKey(path);
 					if (key.ValueCount == 0)
 					{
 						HasValIf = false;
@@ -188,6 +193,7 @@ namespace MyCls
 						result = key.GetValueNames();
 						HasValIf = true;
 					}
+					key.Close();
 				}
 				else
 				{
@@ -228,7 +234,10 @@ namespace MyCls
 
 			try
 			{
-				keyName = key.OpenSubKey(Path).Name;
+				using (RegistryKey sub = key.OpenSubKey(Path))
+				{
+					keyName = sub.Name;
+				}
 				ch = 1;
 			}
 			catch (Exception ex)
@@ -298,10 +307,11 @@ namespace MyCls
             {
                 if (PathExistIf(Root, path))
                 {
-                    key = key.OpenSubKey(path, true);
                     try
                     {
+                        key = key.OpenSubKey(path, true);
                         key.SetValue(ValName, RuntimeHelpers.GetObjectValue(Val));
+                        key.Close();
                         ch = 1;
                     }
                     catch (Exception ex)
@@ -402,10 +412,11 @@ namespace MyCls
 			{
 				if (PathExistIf(Root, Path))
 				{
-					key = key.OpenSubKey(Path, true);
+					key = key.OpenSubKey(Path);
 					try
 					{
 						result = RuntimeHelpers.GetObjectValue(key.GetValue(ValName));
+						key.Close();
 						ch = 1;
 					}
 					catch (Exception ex)
