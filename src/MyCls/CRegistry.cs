@@ -6,7 +6,7 @@ using System.Security.Permissions;
 using Microsoft.Win32;
 namespace MyCls
 {
-	[Guid("2d757e49-7442-4d4e-8a11-e43c09fafb5f")]
+	[Guid(CRegistry.ClassId)]
 	[ClassInterface(ClassInterfaceType.None)]
 	[Microsoft.VisualBasic.ComClass(CRegistry.ClassId, CRegistry.InterfaceId, CRegistry.EventsId)]
 	public class CRegistry : CRegistry._CRegistry
@@ -442,7 +442,7 @@ namespace MyCls
 			}
 			return result;
 		}
-		[ComVisible(true), Guid("a0f1969e-4c67-4fac-b0fa-d3d81d3292dc")]
+		[ComVisible(true), Guid(CRegistry.InterfaceId)]
 		public interface _CRegistry
 		{
 			[DispId(1)]

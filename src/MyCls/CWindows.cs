@@ -4,7 +4,7 @@ using Microsoft.VisualBasic;
 namespace MyCls
 {
 	[Microsoft.VisualBasic.ComClass(CWindows.ClassId, CWindows.InterfaceId, CWindows.EventsId)]
-	[Guid("b131c304-4fd9-4488-8dc8-b8c37294608e")]
+	[Guid(CWindows.ClassId)]
 	[ClassInterface(ClassInterfaceType.None)]
 	public class CWindows : CWindows._CWindows
 	{
@@ -28,7 +28,7 @@ namespace MyCls
 		{
 			Interaction.MsgBox(aa, Microsoft.VisualBasic.MsgBoxStyle.OkOnly, null);
 		}
-		[ComVisible(true), Guid("7e2be6d5-19e2-49c4-8696-b4caa089a7e1")]
+		[ComVisible(true), Guid(CWindows.InterfaceId)]
 		public interface _CWindows
 		{
 			[DispId(1)]
