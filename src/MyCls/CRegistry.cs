@@ -286,7 +286,7 @@ namespace MyCls
             {
                 try
                 {
-                    key.SetValue(ValName, RuntimeHelpers.GetObjectValue(Val));
+                    key.SetValue(ValName, Val);
                     ch = 1;
                 }
                 catch (Exception ex)
@@ -310,7 +310,7 @@ namespace MyCls
                     try
                     {
                         key = key.OpenSubKey(path, true);
-                        key.SetValue(ValName, RuntimeHelpers.GetObjectValue(Val));
+                        key.SetValue(ValName, Val);
                         key.Close();
                         ch = 1;
                     }
@@ -340,7 +340,7 @@ namespace MyCls
             int ch = 0;
             try
             {
-                key.SetValue(ValName, RuntimeHelpers.GetObjectValue(Val));
+                key.SetValue(ValName, Val);
                 ch = 1;
             }
             catch (Exception ex)
@@ -390,7 +390,7 @@ namespace MyCls
 			{
 				try
 				{
-					result = RuntimeHelpers.GetObjectValue(key.GetValue(ValName));
+					result = key.GetValue(ValName);
 					ch = 1;
 				}
 				catch (Exception ex)
@@ -415,7 +415,7 @@ namespace MyCls
 					key = key.OpenSubKey(Path);
 					try
 					{
-						result = RuntimeHelpers.GetObjectValue(key.GetValue(ValName));
+						result = key.GetValue(ValName);
 						key.Close();
 						ch = 1;
 					}
