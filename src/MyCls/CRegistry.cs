@@ -131,7 +131,6 @@ namespace MyCls
 					}
 					else
 					{
-						C = new string[valCnt - 1 + 1];
 						C = key.GetSubKeyNames();
 						key.Close();
 						return C;
