@@ -64,7 +64,7 @@ namespace MyCls
 		[SpecialName]
 		public string[] get_GetSubKeys(string Root, string Path = "")
 		{
-			int valCnt;
+			int subKeyCnt;
 			int ch = 0;
 			Root = Root.ToUpper();
 			RegistryKey key;
@@ -123,8 +123,8 @@ namespace MyCls
 				else
 				{
 					key = key.OpenSubKey(Path);
-					valCnt = key.SubKeyCount;
-					if (valCnt == 0)
+					subKeyCnt = key.SubKeyCount;
+					if (subKeyCnt == 0)
 					{
 						key.Close();
 						return C;
