@@ -64,7 +64,7 @@ namespace MyCls.Tests
 		}
 
 		[Fact]
-		public void EveryJob_FailsOnAMissingKeyOrAKeyWithoutValues()
+		public void EveryMethod_FailsOnAMissingKeyOrAKeyWithoutValues()
 		{
 			bool ok = true;
 			Assert.False(Reg.PathExistIf("HCU", Path));
@@ -81,7 +81,7 @@ namespace MyCls.Tests
 		}
 
 		[Fact]
-		public void EveryJob_FailsOnAnUnknownRoot()
+		public void EveryMethod_FailsOnAnUnknownRoot()
 		{
 			bool ok = true;
 			Assert.False(Reg.CrtSubKey("HKX", Path));
